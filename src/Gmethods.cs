@@ -12,7 +12,7 @@ namespace GarteTec
         internal const int LOCALE_SYSTEM_DEFAULT = 0x0800;
         internal const int LCMAP_SIMPLIFIED_CHINESE = 0x02000000;
         internal const int LCMAP_TRADITIONAL_CHINESE = 0x04000000;
-        [DllImport("kernel32", CharSet = CharSet.Auto, SetLastError = true)]
+        [DllImport("kernel32", CharSet = CharSet.Unicode, SetLastError = true)]
         internal static extern int LCMapString(int Locale, int dwMapFlags, string lpSrcStr, int cchSrc, [Out] string lpDestStr, int cchDest);
 
         public static string UrlEncode(string unEncodedString, string GetEncoding)
