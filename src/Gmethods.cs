@@ -52,15 +52,15 @@ namespace GarteTec
 
         public static string replaceQueryString(string url, string key, string value)
         {
-            // The key is inserted into the pattern unescaped, so characters like "." or "(" act as
-            // regex syntax. Only non-empty values are replaced, and every occurrence of the key
+            // The key is escaped, so characters like "." or "(" are taken literally, and so is a "$" in
+            // the value. Only non-empty values are replaced, and every occurrence of the key
             // changes.
-            return Regex.Replace(url, "([?&]" + key + ")=[^?&]+", "$1=" + value);
+            return Regex.Replace(url, "([?&]" + Regex.Escape(key) + ")=[^?&]+", "$1=" + value.Replace("$", "$$"));
         }
 
         public static string getQueryString(string url, string key)
         {
-            Match match = Regex.Match(url, "([?&]" + key + ")=[^?&]+");
+            Match match = Regex.Match(url, "([?&]" + Regex.Escape(key) + ")=[^?&]+");
             if (match.Success)
                 return match.Groups.SyncRoot.ToString().Replace(match.Groups[1].Value + "=", "");
             return "";
