@@ -52,8 +52,8 @@ namespace GarteTec
 
         public static string replaceQueryString(string url, string key, string value)
         {
-            // The key is escaped, so characters like "." or "(" are taken literally, and so is a "$" in
-            // the value. Only non-empty values are replaced, and every occurrence of the key
+            // The key and the value are escaped, so no character in them acts as
+            // regex syntax. Only non-empty values are replaced, and every occurrence of the key
             // changes.
             return Regex.Replace(url, "([?&]" + Regex.Escape(key) + ")=[^?&]+", "$1=" + value.Replace("$", "$$"));
         }
