@@ -62,7 +62,7 @@ namespace GarteTec
         {
             Match match = Regex.Match(url, "([?&]" + Regex.Escape(key) + ")=[^?&]+");
             if (match.Success)
-                return match.Groups.SyncRoot.ToString().Replace(match.Groups[1].Value + "=", "");
+                return match.Value.Replace(match.Groups[1].Value + "=", "");
             return "";
         }
     }
